@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class mainPlankScript : MonoBehaviour {
+
+	public GameObject colliderL;
+	public GameObject colliderR;
+
+	// Use this for initialization
+	void Start () {
+
+		colliderL = GameObject.Find ("Plank(Clone)/ColliderL");
+		colliderR = GameObject.Find ("Plank(Clone)/ColliderR");
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+		if (colliderL.GetComponent<LeftPlankScript> ().touching == true && colliderR.GetComponent<LeftPlankScript> ().touching == true) {
+			GetComponent<Rigidbody2D> ().constraints = RigidbodyConstraints2D.FreezePositionX;
+		} else {
+			GetComponent<Rigidbody2D> ().constraints = RigidbodyConstraints2D.None;
+		}
+	}
+}

@@ -8,8 +8,8 @@ public class mainPlankScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		colliderL = GameObject.Find ("Plank(Clone)/ColliderL");
-		colliderR = GameObject.Find ("Plank(Clone)/ColliderR");
+		colliderL = transform.FindChild ("ColliderL").gameObject;
+		colliderR = transform.FindChild ("ColliderR").gameObject;
 	
 	}
 	

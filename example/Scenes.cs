@@ -165,8 +165,8 @@ public static class Scenes
         bike.AddComponent<SpringJoint2D>();
         bike.AddComponent<HingeJoint2D>();
         bike.AddComponent<HingeJoint2D>();
-        bike.AddComponent<BikeMovement>();
         bike.AddComponent<bikeaudio>();
+        bike.AddComponent<BikeMovement>();
         var rider = Make("Rider", bike, 8);
         rider.AddComponent<BoxCollider2D>();
         rider.AddComponent<Death>().bike = bike;

@@ -17,7 +17,7 @@ public class BikeMovement : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		transform.GetComponent<Rigidbody2D>().AddForce(Vector2.right * speed * Time.fixedDeltaTime);
+		transform.GetComponent<Rigidbody2D>().AddForce(Vector2.right * speed * Time.deltaTime);
 
 
 

@@ -12,7 +12,7 @@ using Xunit;
 // Each test plays the example's scenes on the engine's stand-in, as the host does.
 public class GameTests
 {
-    const float Push = 650 * 0.02f * 0.02f;
+    const float Push = 650 * 0.02f / 60;
     static readonly KeyCode[] Konami = { KeyCode.UpArrow, KeyCode.UpArrow, KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.LeftArrow, KeyCode.RightArrow, KeyCode.LeftArrow, KeyCode.RightArrow, KeyCode.B, KeyCode.A };
 
     static GameObject Find(string name) => GameObject.Find(name);
@@ -158,6 +158,14 @@ public class GameTests
         Engine.Frame(2);
         Assert.Empty(bike.GetComponents<Joint2D>());
         Assert.Equal((0f, false, 0.5f, 0f), (movement.speed, movement.canPass, Time.timeScale, audio.volume));
+
+        // The same ride at half the frame rate gains the same speed.
+        Play("Level5");
+        Application.targetFrameRate = 30;
+        Scenes.Press("Game Manager", "StartSimulations");
+        Engine.Frame(3);
+        Application.targetFrameRate = 60;
+        Assert.Equal(10 * Push, Body(Find("Bike")).velocity.x, 4);
     }
 
     [Fact]

@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    // The host's part: one call runs one frame of 1/60 s.
+    // The host's part: one call runs one frame, 1/60 s long unless Application.targetFrameRate sets another rate.
     public static class Engine
     {
         internal class Routine
@@ -85,7 +85,7 @@ namespace UnityEngine
         public static float timeScale = 1;
         public static float fixedDeltaTime = 0.02f;
 
-        public static float deltaTime => timeScale / 60;
+        public static float deltaTime => timeScale / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
     }
 
     public enum KeyCode

@@ -101,15 +101,15 @@ public class StartStopSimulation : MonoBehaviour
 
         bike.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
 
-        GameObject[] barriers = gameManager.GetComponent<SpawnItems>().tools;
+        GameObject[] placedTools = gameManager.GetComponent<SpawnItems>().tools;
 
-        if(barriers.Length > 0)
+        if(placedTools.Length > 0)
         {
-            foreach(GameObject thisbarrier in barriers)
+            foreach(GameObject placedTool in placedTools)
             {
-                if(thisbarrier)
+                if(placedTool)
                 {
-                    thisbarrier.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
+                    placedTool.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
                 }
             }
         }

@@ -18,7 +18,7 @@ public class SpawnItems : MonoBehaviour
     //Other Variables
     public Vector3 pz;
     public GameObject[] tools;
-    private int i;
+    private int toolCount;
     public Vector3 plankPreviewRot;
     public Vector3 barrelPreviewRot;
     public Vector3 signPreviewRot;
@@ -121,22 +121,22 @@ public class SpawnItems : MonoBehaviour
     //Code for spawning each tool
     public void SpawnPlank()
     {
-        tools[i] = Instantiate(plank, pz, Quaternion.Euler(plankPreviewRot));
-        i = i + 1;
+        tools[toolCount] = Instantiate(plank, pz, Quaternion.Euler(plankPreviewRot));
+        toolCount = toolCount + 1;
         transform.GetComponent<PiecesCount>().piecesCount = transform.GetComponent<PiecesCount>().piecesCount + 1;
     }
 
     public void SpawnBarrel()
     {
-        tools[i] = Instantiate(barrel, pz, Quaternion.Euler(barrelPreviewRot));
-        i = i + 1;
+        tools[toolCount] = Instantiate(barrel, pz, Quaternion.Euler(barrelPreviewRot));
+        toolCount = toolCount + 1;
         transform.GetComponent<PiecesCount>().piecesCount = transform.GetComponent<PiecesCount>().piecesCount + 1;
     }
 
     public void SpawnSign()
     {
-        tools[i] = Instantiate(sign, pz, Quaternion.Euler(signPreviewRot));
-        i = i + 1;
+        tools[toolCount] = Instantiate(sign, pz, Quaternion.Euler(signPreviewRot));
+        toolCount = toolCount + 1;
         transform.GetComponent<PiecesCount>().piecesCount = transform.GetComponent<PiecesCount>().piecesCount + 1;
     }
     
